@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class DeathUIPlayer : MonoBehaviour
+{
+   public void exitToMainMenu()
+    {
+        SceneManager.LoadScene(1);
+    }
+}

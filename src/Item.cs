@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Item : Interactable
+{
+    public string ItemName;
+    public GameObject theItem { get; private set; }
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+        theItem = GetComponent<GameObject>();
+    }
+
+    public override void Interact()
+    {
+        base.Interact();
+    }
+}
