@@ -1,0 +1,5 @@
+public interface IInteratable
+{
+    string UIOverlay();
+    void Interacts(Player player);
+}

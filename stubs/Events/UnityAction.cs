@@ -1,0 +1,5 @@
+// Stand-in for Unity's UnityAction (not Unity).
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+}

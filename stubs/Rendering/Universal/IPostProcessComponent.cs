@@ -1,0 +1,9 @@
+// Stand-in for URP's IPostProcessComponent (not Unity).
+namespace UnityEngine.Rendering.Universal
+{
+    public interface IPostProcessComponent
+    {
+        bool IsActive();
+        bool IsTileCompatible();
+    }
+}

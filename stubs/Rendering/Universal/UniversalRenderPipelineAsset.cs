@@ -1,0 +1,7 @@
+// Stand-in for URP's UniversalRenderPipelineAsset (not Unity).
+namespace UnityEngine.Rendering.Universal
+{
+    public class UniversalRenderPipelineAsset : RenderPipelineAsset
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's AudioSource (not Unity): plays nothing.
+namespace UnityEngine
+{
+    public class AudioSource : Behaviour
+    {
+    }
+}

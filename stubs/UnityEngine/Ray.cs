@@ -1,0 +1,15 @@
+// Stand-in for Unity's Ray (not Unity).
+namespace UnityEngine
+{
+    public struct Ray
+    {
+        public Vector3 origin { get; set; }
+        public Vector3 direction { get; set; }
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction.normalized;
+        }
+    }
+}
