@@ -41,7 +41,7 @@ public static class Build
 
     public static RuntimeAnimatorController Clips(params (string state, string function, float time)[] events)
     {
-        var controller = new RuntimeAnimatorController();
+        var controller = new RuntimeAnimatorController { name = "Clips" };
         var clips = new AnimationClip[events.Length];
         for (int i = 0; i < events.Length; i++)
         {

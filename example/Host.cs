@@ -92,6 +92,9 @@ public static class Host
     {
         var lines = new List<string> { "scene: " + SceneManager.GetActiveScene().buildIndex };
         foreach (UIEntity window in UnityEngine.Object.FindObjectsOfType<UIEntity>()) lines.Add("window: " + window.name);
+        foreach (Button button in UnityEngine.Object.FindObjectsOfType<Button>()) lines.Add("button: " + button.name);
+        foreach (TMP_Dropdown dropdown in UnityEngine.Object.FindObjectsOfType<TMP_Dropdown>())
+            lines.Add("dropdown " + dropdown.name + ": " + string.Join(", ", dropdown.options.Select((o, i) => i + " " + o.text)));
         foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>()) lines.Add("text " + text.name + ": " + text.text);
         foreach (TMP_Text text in UnityEngine.Object.FindObjectsOfType<TMP_Text>()) lines.Add("text " + text.name + ": " + text.text);
         foreach (Slider slider in UnityEngine.Object.FindObjectsOfType<Slider>()) lines.Add("slider " + slider.name + ": " + slider.value.ToString("0.##") + " / " + slider.maxValue);

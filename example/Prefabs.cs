@@ -94,7 +94,7 @@ public static class Prefabs
         gun.RealodSpeed = 1;
         gun.HIP_POS = new Vector3(0.2f, -0.2f, 0.4f);
         gun.ADS_POS = new Vector3(0, -0.1f, 0.3f);
-        gun.recoilRot = new Vector3(-4, 0, 2);
+        gun.recoilRot = new Vector3(4, 0, 2);
         gun.reciolPos = new Vector3(1, 1, 3);
         gun.Bullet = Shell;
         gun.soundDetectionRange = 40;

@@ -37,6 +37,7 @@ public class Enemy : Entity
     protected bool canFollow;
 
     protected MainStates lastState;
+    Coroutine roaming;
 
     public enum MainStates
     {
@@ -134,16 +135,17 @@ public class Enemy : Entity
             {
                 case MainStates.Raom:
 
-                    StartCoroutine(Roam(MainStates.Raom, raomDistance));
+                    roaming = StartCoroutine(Roam(MainStates.Raom, raomDistance));
                     lastState = MainStates.Raom;
                     break;
                 case MainStates.Idle:
                     
-                    StartCoroutine(Roam(MainStates.Idle, ildDistane));
+                    roaming = StartCoroutine(Roam(MainStates.Idle, ildDistane));
                     lastState = MainStates.Idle;
                     break;
                 case MainStates.Follow:
-                    StopAllCoroutines();
+                    if (roaming != null)
+                        StopCoroutine(roaming);
                     lastState = MainStates.Follow;
                     break;
                 default:

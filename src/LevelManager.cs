@@ -137,6 +137,9 @@ public class LevelManager : MonoBehaviour
         {
             spawnPoints.Remove(s);
         }
+        //the last blocker closed every point left
+        if (spawnPoints.Count == 0)
+            return;
         transform.position = spawnPoints[0].transform.position;
 
         currentPoints.Clear();

@@ -20,7 +20,7 @@ static class Game
 
     public static T One<T>() where T : Object => Object.FindObjectsOfType<T>().First();
 
-    public static T Named<T>(string name) where T : Component => Object.FindObjectsOfType<T>().First(c => c.name == name);
+    public static T Named<T>(string name) where T : Component => Object.FindObjectsOfType<T>(true).First(c => c.name == name);
 
     /// <summary>Title, menu with the first character, then a generated level with it spawned.</summary>
     public static void ToLevel(int seed = 7)

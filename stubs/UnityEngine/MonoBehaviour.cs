@@ -18,10 +18,6 @@ namespace UnityEngine
             return co;
         }
 
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in Engine.coroutines)
-                if (ReferenceEquals(co.owner, this)) co.done = true;
-        }
+        public void StopCoroutine(Coroutine routine) => routine.done = true;
     }
 }
