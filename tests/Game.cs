@@ -18,6 +18,8 @@ static class Game
         if (output.StartsWith("no ") || output.StartsWith("unknown")) throw new System.InvalidOperationException(output);
     }
 
+    public static void Near(double expected, double actual, double tolerance = 0.01) => Xunit.Assert.InRange(actual, expected - tolerance, expected + tolerance);
+
     public static T One<T>() where T : Object => Object.FindObjectsOfType<T>().First();
 
     public static T Named<T>(string name) where T : Component => Object.FindObjectsOfType<T>(true).First(c => c.name == name);

@@ -67,12 +67,12 @@ public class MenuTests
         Game.Do("press play", "wait 3", "Look 5 3", "wait 10");
         Transform preview = Game.One<Player>().transform;
         Transform camera = Game.One<Look>().transform;
-        Assert.Equal(180, preview.eulerAngles.y, 2);
+        Game.Near(180, preview.eulerAngles.y);
         Game.Do("Click", "wait 10");
         float turned = preview.eulerAngles.y;
-        Assert.NotEqual(180, turned, 2);
-        Assert.Equal(0, camera.localEulerAngles.x, 2);
+        Assert.True(System.Math.Abs(turned - 180) > 10);
+        Game.Near(0, camera.localEulerAngles.x);
         Game.Do("Click up", "wait 10");
-        Assert.Equal(turned, preview.eulerAngles.y, 2);
+        Game.Near(turned, preview.eulerAngles.y);
     }
 }
