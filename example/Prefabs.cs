@@ -152,7 +152,6 @@ public static class Prefabs
         var armature = Child("Armature", model);
         model.AddComponent<FeetLeveler>().keepAtZero = armature;
         var spine = Child("Spine", armature, new Vector3(0, 1.1f, 0), typeof(Rigidbody));
-        spine.layer = 3;
         Box(spine, new Vector3(0.4f, 0.7f, 0.3f));
         holder.followLeft = Hand("LeftHand", armature, new Vector3(-0.2f, 1.3f, 0.4f));
         holder.followRight = Hand("RightHand", armature, new Vector3(0.2f, 1.3f, 0.4f));
