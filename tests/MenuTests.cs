@@ -29,6 +29,7 @@ public class MenuTests
         Assert.True(Visible("OptionsWindow") && !Visible("CharacterWindow"));
         Game.Do("press characters", "press back", "wait 1");
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        Assert.True(DoNotDestroy.Player == null);
         Assert.False(Host.Quit);
         Game.Do("press quit");
         Assert.True(Host.Quit);

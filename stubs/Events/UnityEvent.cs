@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEvent (not Unity): the calls wired in the inspector (an object, a method
-// name and an optional argument, copied with the object like Unity's) and those added by code.
+// name and an optional argument), copied with the object as Unity's are.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +13,6 @@ namespace UnityEngine.Events
         [SerializeField] List<Object> targets = new List<Object>();
         [SerializeField] List<string> methods = new List<string>();
         [SerializeField] List<object> arguments = new List<object>();
-        readonly List<UnityAction> listeners = new List<UnityAction>();
 
         /// <summary>Wires a call as the inspector does (the stand-in's own, for the host).</summary>
         public void AddPersistentListener(Object target, string methodName, object argument = null)
@@ -22,8 +21,6 @@ namespace UnityEngine.Events
             methods.Add(methodName);
             arguments.Add(argument);
         }
-
-        public void AddListener(UnityAction call) => listeners.Add(call);
 
         public void Invoke()
         {
@@ -43,7 +40,6 @@ namespace UnityEngine.Events
                     Engine.Report(e.InnerException);
                 }
             }
-            foreach (UnityAction call in listeners.ToArray()) call();
         }
     }
 }

@@ -6,6 +6,6 @@ namespace UnityEngine.Rendering
     [Serializable]
     public class BoolParameter : VolumeParameter<bool>
     {
-        public BoolParameter(bool value, bool overrideState = false) : base(value, overrideState) { }
+        public BoolParameter(bool value) : base(value) { }
     }
 }

@@ -8,7 +8,7 @@ namespace UnityEngine.Rendering
     {
         public float min, max;
 
-        public ClampedFloatParameter(float value, float min, float max, bool overrideState = false) : base(value, overrideState)
+        public ClampedFloatParameter(float value, float min, float max) : base(value)
         {
             this.min = min;
             this.max = max;

@@ -6,6 +6,6 @@ namespace UnityEngine.Rendering
     [Serializable]
     public class TextureParameter : VolumeParameter<Texture>
     {
-        public TextureParameter(Texture value, bool overrideState = false) : base(value, overrideState) { }
+        public TextureParameter(Texture value) : base(value) { }
     }
 }

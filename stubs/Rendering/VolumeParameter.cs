@@ -7,12 +7,9 @@ namespace UnityEngine.Rendering
     public class VolumeParameter<T>
     {
         [SerializeField] protected T m_Value;
-        public bool overrideState;
-
-        public VolumeParameter(T value, bool overrideState)
+        public VolumeParameter(T value)
         {
             m_Value = value;
-            this.overrideState = overrideState;
         }
 
         public virtual T value { get { return m_Value; } set { m_Value = value; } }

@@ -7,7 +7,7 @@ namespace UnityEngine.Rendering
     {
         public List<VolumeComponent> components = new List<VolumeComponent>();
 
-        public T Add<T>(bool overrides = false) where T : VolumeComponent, new()
+        public T Add<T>() where T : VolumeComponent, new()
         {
             var component = CreateInstance<T>();
             components.Add(component);

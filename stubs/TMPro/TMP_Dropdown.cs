@@ -33,7 +33,7 @@ namespace TMPro
             }
         }
 
-        public void RefreshShownValue()
+        void RefreshShownValue()
         {
             if (captionText) captionText.text = options.Count > 0 ? options[m_Value].text : "";
         }

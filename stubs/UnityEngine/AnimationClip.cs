@@ -7,8 +7,6 @@ namespace UnityEngine
     {
         internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
 
-        public float length => 1;
-
         public void AddEvent(AnimationEvent evt) => events.Add(evt);
     }
 }

@@ -10,6 +10,7 @@ namespace UnityEngine
         public RuntimeAnimatorController runtimeAnimatorController;
         public bool applyRootMotion;
         float elapsed;
+        Vector3 lookAtPosition;
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         readonly Dictionary<AvatarIKGoal, (float, float, Vector3, Quaternion)> goals = new Dictionary<AvatarIKGoal, (float, float, Vector3, Quaternion)>();
@@ -18,7 +19,6 @@ namespace UnityEngine
         public string currentState { get; private set; }
 
         public float lookAtWeight { get; private set; }
-        public Vector3 lookAtPosition { get; private set; }
 
         public void Play(string stateName)
         {
@@ -33,9 +33,7 @@ namespace UnityEngine
         public void Update(float deltaTime) { }
 
         public void SetFloat(string name, float value) => floats[name] = value;
-        public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0;
         public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
 
         public void SetLookAtWeight(float weight) => lookAtWeight = weight;
         public void SetLookAtPosition(Vector3 lookAtPosition) => this.lookAtPosition = lookAtPosition;
@@ -48,9 +46,7 @@ namespace UnityEngine
         public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { var g = Goal(goal); g.Item3 = goalPosition; goals[goal] = g; }
         public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { var g = Goal(goal); g.Item4 = goalRotation; goals[goal] = g; }
         public float GetIKPositionWeight(AvatarIKGoal goal) => Goal(goal).Item1;
-        public float GetIKRotationWeight(AvatarIKGoal goal) => Goal(goal).Item2;
         public Vector3 GetIKPosition(AvatarIKGoal goal) => Goal(goal).Item3;
-        public Quaternion GetIKRotation(AvatarIKGoal goal) => Goal(goal).Item4;
 
         /// <summary>Advances the clip playing, sends the events it passes, then OnAnimatorIK.</summary>
         internal void Step()

@@ -9,12 +9,9 @@ namespace UnityEngine
 
         internal override Vector3 HalfSize => new Vector3(radius, height / 2, radius);
 
-        public bool isGrounded { get; private set; }
-
         public void Move(Vector3 motion)
         {
             Vector3 to = transform.position + motion;
-            isGrounded = false;
             if (motion.y < 0)
             {
                 float bottom = to.y - height / 2;
@@ -26,7 +23,6 @@ namespace UnityEngine
                     if (under && max.y <= transform.position.y && max.y >= bottom)
                     {
                         bottom = max.y;
-                        isGrounded = true;
                     }
                 }
                 to.y = bottom + height / 2;

@@ -13,8 +13,6 @@ namespace UnityEngine
         internal bool dontDestroy;
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;

@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         public static float deltaTime => 0.02f;
         public static float fixedDeltaTime => 0.02f;
-        public static float time => (float)Engine.time;
         public static int frameCount { get; internal set; }
     }
 }
