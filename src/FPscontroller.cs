@@ -176,6 +176,7 @@ public class FPScontroller : MonoBehaviour {
         if (input.Move != Vector2.zero && !input.Jump && !input.Crouch && !input.Sprint)
         {
             status = Status.walk;
+            stand();
             return;
         }
 
@@ -188,6 +189,7 @@ public class FPScontroller : MonoBehaviour {
        if (input.Move != Vector2.zero && input.Sprint && !input.Crouch && input.Move.y > 0)
        {
             status = Status.sprint;
+            stand();
             return;
        }
        if (input.Crouch)

@@ -49,11 +49,12 @@ public class MoveTests
         Game.Near(0.05f, Step());
         Game.Near(0.45f, player.transform.position.y);
 
-        Game.Do("Crouch up", "Move 0 0", "wait 2");
+        Game.Do("Crouch up", "wait 150");
+        Game.Near(1.8f, Body.height);
+        Game.Do("Move 0 0", "wait 2");
         Assert.Equal("idle", Controller.getStatus());
         Assert.True(Step(2) > 0.01f);
         Game.Do("wait 200");
-        Game.Near(1.8f, Body.height);
         Game.Near(0, Step());
         Assert.Equal("idle", Anim);
 
