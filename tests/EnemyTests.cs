@@ -58,6 +58,14 @@ public class EnemyTests
     }
 
     [Fact]
+    public void MonstersSentByAShotSpotThePlayerWhereTheyWalkAndHit()
+    {
+        Spawned();
+        Game.Do("wait 150", "Ability2", "wait 1", "Ability2 up", "Attack", "wait 5", "Move 0 -1", "wait 40", "Move 0 0", "wait 400");
+        Assert.InRange(player.GetComponent<PlayerHealth>().CurrentHealth, 0, 99);
+    }
+
+    [Fact]
     public void SensorsAlertThenVisionChasesAndGivesUp()
     {
         Spawned();

@@ -1,5 +1,5 @@
 // Stand-in for Unity's NavMeshAgent (not Unity): no path finding; once the nav mesh is baked it
-// walks straight to its destination at speed and stops at stoppingDistance.
+// walks straight to its destination at speed, facing the way it walks, and stops at stoppingDistance.
 namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour
@@ -29,6 +29,7 @@ namespace UnityEngine.AI
             if (step > 0)
             {
                 transform.position = position + flat.normalized * step;
+                transform.rotation = Quaternion.Euler(0, (float)(System.Math.Atan2(flat.x, flat.z) * 180 / System.Math.PI), 0);
                 velocity = flat.normalized * speed;
                 distance -= step;
             }
