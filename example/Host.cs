@@ -112,7 +112,8 @@ public static class Host
             lines.Add("enemy " + enemy.name + ": " + enemy.currentState + ", health " + enemy.health + ", armor " + enemy.armor + ", at " + enemy.transform.position);
         foreach (Volume volume in UnityEngine.Object.FindObjectsOfType<Volume>())
             foreach (VolumeComponent effect in volume.profile.components)
-                if (effect.active && ((IPostProcessComponent)effect).IsActive()) lines.Add("effect: " + effect.GetType().Name);
+                if (effect.active && ((IPostProcessComponent)effect).IsActive())
+                    lines.Add("effect: " + effect.GetType().Name + string.Concat(effect.GetType().GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public).Select(f => ", " + f.Name + " " + Format(f.GetValue(effect)))));
         lines.Add("cursor: " + Cursor.lockState + (Cursor.visible ? ", visible" : ", hidden"));
         return string.Join(Environment.NewLine, lines);
     }
@@ -132,13 +133,14 @@ public static class Host
         {
             lines.Add("  " + c.GetType().Name + (c is Behaviour b && !b.enabled ? " (disabled)" : "") + ":");
             for (Type type = c.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
-                foreach (MemberInfo member in type.GetMembers(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public))
+                foreach (MemberInfo member in type.GetMembers(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
                     object value;
                     try
                     {
-                        if (member is FieldInfo f) value = f.GetValue(c);
-                        else if (member is PropertyInfo p && p.GetIndexParameters().Length == 0 && p.CanRead) value = p.GetValue(c);
+                        // Private fields as the inspector shows them: the scripts' own [SerializeField] ones.
+                        if (member is FieldInfo f && (f.IsPublic || type.Assembly != typeof(Component).Assembly && f.IsDefined(typeof(SerializeField)) && !f.Name.StartsWith("<"))) value = f.GetValue(c);
+                        else if (member is PropertyInfo p && p.GetIndexParameters().Length == 0 && p.GetGetMethod() != null) value = p.GetValue(c);
                         else continue;
                     }
                     catch (Exception)

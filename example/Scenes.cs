@@ -71,6 +71,8 @@ public static class Scenes
         new GameObject("PlayerSpawnPos").AddComponent<PlayerSpawnPos>();
 
         Place(Prefabs.Guns[0], new Vector3(0, 1.6f, 4), Quaternion.Euler(0, 180, 0));
+        Place(Prefabs.Guns[1], new Vector3(-2, 1.6f, 4), Quaternion.Euler(0, 180, 0));
+        Place(Prefabs.Guns[2], new Vector3(2, 1.6f, 4), Quaternion.Euler(0, 180, 0));
         var ammo = new GameObject("Ammo");
         ammo.transform.position = new Vector3(0, 1.6f, 9);
         Box(ammo, new Vector3(0.4f, 0.4f, 0.4f));
@@ -95,7 +97,7 @@ public static class Scenes
         volume.profile = Prefabs.Profile;
         volume.gameObject.AddComponent<GlitchEffectsManipulationExample>().volume = volume;
         new GameObject("Pipeline").AddComponent<AutoLoadPipelineAsset>().pipelineAsset = Prefabs.Pipeline;
-        Set(new GameObject("WeaponView").AddComponent<RenderTextureAutoResolution>(), "texture", new RenderTexture(256, 256, 24));
+        Set(new GameObject("WeaponView").AddComponent<RenderTextureAutoResolution>(), "texture", new RenderTexture(256, 256, 24) { name = "WeaponView" });
     }
 
     static GameObject Place(GameObject prefab, Vector3 position, Quaternion rotation)

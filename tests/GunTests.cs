@@ -33,6 +33,13 @@ public class GunTests
         return gun;
     }
 
+    /// <summary>Turns to the level's gun at x, 4 m ahead of the spawn, and picks it up.</summary>
+    static Gun PickLevelGun(string name, float turn)
+    {
+        Game.Do(System.FormattableString.Invariant($"Look {turn / 0.4f} 0"), "wait 1", "Look 0 0", "wait 2", "Ability2", "wait 1", "Ability2 up", "wait 1");
+        return Game.Named<Gun>(name);
+    }
+
     static int Shots(Enviroment target, params string[] commands)
     {
         int before = target.health;
@@ -106,14 +113,14 @@ public class GunTests
     [Fact]
     public void ThirdGunSwapsTheHeldOneOrTakesTheThirdSlot()
     {
-        Target();
-        Gun pistol = Pick(Prefabs.Guns[0]), smg = Pick(Prefabs.Guns[1]);
+        Spawned();
+        Gun pistol = PickLevelGun("Pistol", 0), smg = PickLevelGun("SMG", -26.57f);
         Assert.Equal(new Weapon[] { pistol, smg, null }, Holder.weapons);
         Assert.Equal(1, Holder.curretnWpnActive);
-        Gun rifle = Pick(Prefabs.Guns[2]);
+        Gun rifle = PickLevelGun("Burst Rifle", 2 * 26.57f);
         Assert.Equal(new Weapon[] { pistol, rifle, null }, Holder.weapons);
         Assert.Null(smg.transform.parent);
-        Assert.Equal(Holder.DropItemPos.position, smg.transform.position);
+        Game.Near(0, Vector3.Distance(Holder.DropItemPos.position, smg.transform.position), 0.05);
         Assert.Equal(6, smg.gameObject.layer);
         Assert.False(smg.GetComponent<Rigidbody>().isKinematic);
         Assert.True(smg.GetComponent<BoxCollider>().enabled);
