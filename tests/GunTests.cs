@@ -33,7 +33,7 @@ public class GunTests
         return gun;
     }
 
-    /// <summary>Turns to the level's gun at x, 4 m ahead of the spawn, and picks it up.</summary>
+    /// <summary>Turns by turn degrees to the level's gun of that name and picks it up.</summary>
     static Gun PickLevelGun(string name, float turn)
     {
         Game.Do(System.FormattableString.Invariant($"Look {turn / 0.4f} 0"), "wait 1", "Look 0 0", "wait 2", "Ability2", "wait 1", "Ability2 up", "wait 1");
