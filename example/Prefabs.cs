@@ -39,6 +39,7 @@ public static class Prefabs
         };
         Guns = new[] { GunPrefab(Blueprints[0], null), GunPrefab(Blueprints[1], Sight), GunPrefab(Blueprints[2], null) };
         Characters = new[] { Character(Rigs[0]), Character(Rigs[1]) };
+        Characters[1].GetComponent<FPScontroller>().WeaponHolder.canHaveThridWpn = true;
         HandMonster = Monster();
         Scout = ScoutPrefab();
         SecurityCamera = Camera();

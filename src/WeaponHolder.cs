@@ -13,4 +13,16 @@ public class WeaponHolder : MonoBehaviour
 
     //where a swapped weapon is dropped
     public Transform DropItemPos;
+
+    //only the weapon in the active slot is out
+    private void Update()
+    {
+        for (int i = 0; i < weapons.Length; i++)
+        {
+            if (weapons[i] != null)
+            {
+                weapons[i].gameObject.SetActive(i == curretnWpnActive);
+            }
+        }
+    }
 }

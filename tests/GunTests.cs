@@ -111,7 +111,7 @@ public class GunTests
     }
 
     [Fact]
-    public void ThirdGunSwapsTheHeldOneOrTakesTheThirdSlot()
+    public void ThirdGunSwapsTheHeldOneOrTakesTheTanksThirdSlotAndOnlyTheActiveOneIsOut()
     {
         Spawned();
         Gun pistol = PickLevelGun("Pistol", 0), smg = PickLevelGun("SMG", -26.57f);
@@ -124,9 +124,17 @@ public class GunTests
         Assert.Equal(6, smg.gameObject.layer);
         Assert.False(smg.GetComponent<Rigidbody>().isKinematic);
         Assert.True(smg.GetComponent<BoxCollider>().enabled);
-        Holder.canHaveThridWpn = true;
-        Gun third = Pick(Prefabs.Guns[0]);
-        Assert.Equal(new Weapon[] { pistol, rifle, third }, Holder.weapons);
+        Assert.False(pistol.gameObject.activeSelf);
+        Enviroment crate = Game.Named<Enviroment>("Crate");
+        Game.Do("Look -150 0", "wait 1", "Look 0 0", "wait 2", "Attack", "wait 30");
+        Assert.True(crate == null);
+
+        Game.Start();
+        Game.Do("wait 2", "press play", "wait 2", "press select 1", "wait 2", "press start", "wait 150");
+        player = Game.One<Player>();
+        Weapon[] picked = { PickLevelGun("Pistol", 0), PickLevelGun("SMG", -26.57f), PickLevelGun("Burst Rifle", 2 * 26.57f) };
+        Assert.Equal(picked, Holder.weapons);
+        Assert.Equal(new[] { false, false, true }, picked.Select(gun => gun.gameObject.activeSelf));
     }
 
     [Fact]
