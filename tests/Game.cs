@@ -24,11 +24,13 @@ static class Game
 
     public static T Named<T>(string name) where T : Component => Object.FindObjectsOfType<T>(true).First(c => c.name == name);
 
-    /// <summary>Title, menu with the first character, then a generated level with it spawned.</summary>
-    public static void ToLevel(int seed = 7)
+    /// <summary>Title, menu with the first character or the one at that dropdown index, then a generated level with it spawned.</summary>
+    public static void ToLevel(int seed = 7, int character = 0)
     {
         Start(seed);
-        Do("wait 2", "press play", "wait 2", "press start", "wait 150");
+        Do("wait 2", "press play", "wait 2");
+        if (character != 0) Do("press select " + character, "wait 2");
+        Do("press start", "wait 150");
     }
 
     /// <summary>A live copy of the prefab that holds T, outside any scene, started.</summary>

@@ -10,9 +10,9 @@ public class GunTests
     static WeaponHolder Holder => player.GetComponent<FPScontroller>().WeaponHolder;
     static string Overlay => player.GetComponent<EnterAct>().EnteractText.text;
 
-    static void Spawned()
+    static void Spawned(int character = 0)
     {
-        Game.ToLevel();
+        Game.ToLevel(character: character);
         player = Game.One<Player>();
     }
 
@@ -129,9 +129,7 @@ public class GunTests
         Game.Do("Look -150 0", "wait 1", "Look 0 0", "wait 2", "Attack", "wait 30");
         Assert.True(crate == null);
 
-        Game.Start();
-        Game.Do("wait 2", "press play", "wait 2", "press select 1", "wait 2", "press start", "wait 150");
-        player = Game.One<Player>();
+        Spawned(1);
         Weapon[] picked = { PickLevelGun("Pistol", 0), PickLevelGun("SMG", -26.57f), PickLevelGun("Burst Rifle", 2 * 26.57f) };
         Assert.Equal(picked, Holder.weapons);
         Assert.Equal(new[] { false, false, true }, picked.Select(gun => gun.gameObject.activeSelf));
