@@ -48,7 +48,8 @@ public class Enemy : Entity
 
     void Start()
     {
-        lastState = MainStates.Idle;
+        //no state is entered yet, so the first step enters the starting one
+        lastState = MainStates.Follow;
         triggerSensor = GetComponentInChildren<SensorToolkit.TriggerSensor>();
         FOVCollider = GetComponentInChildren<MeshCollider>();
         agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
@@ -176,7 +177,7 @@ public class Enemy : Entity
         FX.transform.rotation = Quaternion.Euler(rot);
         if (gameObject.activeSelf == true)
         {
-            StartCoroutine(timer(FX));
+            Destroy(FX, 2f);
         }
     }
     IEnumerator timer(GameObject obj)
@@ -192,7 +193,7 @@ public class Enemy : Entity
         if (isDestoryable)
         {
             int armouredDamage; 
-            if (health > 1)
+            if (health > 0)
             {
                 if (armor > 1 && health > 1)
                 {
@@ -200,20 +201,21 @@ public class Enemy : Entity
                     armouredDamage = (int)(amount * (armourPenPercent / 100f));
                     health -= armouredDamage;
                     //lowers armor  based about armorPenPercent
-                    armor -= (amount - armouredDamage) - (int)(amount * (damageRes / 100f));
+                    armor -= Mathf.Max(0, (amount - armouredDamage) - (int)(amount * (damageRes / 100f)));
                 }
                 else
                 {//lowers health based on take health based about num
                     health -= amount;
                 }
             }
-            else
+            if (health <= 0)
             {
 
-                
+                //destroyed once
+                isDestoryable = false;
                 GameObject FX = Instantiate(destoryFX);
                 FX.transform.position = this.gameObject.transform.position;
-                StartCoroutine(timer(FX));
+                Destroy(FX, 2f);
                 if (gameObject.GetComponent<MeshRenderer>()!= null)
                 {
                     gameObject.GetComponent<MeshRenderer>().enabled  = false;

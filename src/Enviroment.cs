@@ -23,7 +23,7 @@ public class Enviroment : Entity
         FX.transform.rotation = Quaternion.Euler(rot);
         if (gameObject.activeSelf == true)
         {
-            StartCoroutine(timer(FX));
+            Destroy(FX, 2f);
         }
     }
 
@@ -38,7 +38,7 @@ public class Enviroment : Entity
         if (isDestoryable)
         {
             int armouredDamage;
-            if (health > 1)
+            if (health > 0)
             {
                 if (armor > 1 && health > 1)
                 {
@@ -46,18 +46,20 @@ public class Enviroment : Entity
                     armouredDamage = (int)(amount * (armourPenPercent / 100f));
                     health -= armouredDamage;
                     //lowers armor  based about armorPenPercent
-                    armor -= (amount - armouredDamage) - (int)(amount * (damageRes / 100f));
+                    armor -= Mathf.Max(0, (amount - armouredDamage) - (int)(amount * (damageRes / 100f)));
                 }
                 else
                 {//lowers health based on take health based about num
                     health -= amount;
                 }
             }
-            else
+            if (health <= 0)
             {
+                //destroyed once
+                isDestoryable = false;
                 GameObject FX = Instantiate(destoryFX);
                 FX.transform.position = this.gameObject.transform.position;
-                StartCoroutine(timer(FX));
+                Destroy(FX, 2f);
                 gameObject.GetComponent<MeshRenderer>().enabled = false;
                 OnDestory();
             }

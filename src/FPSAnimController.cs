@@ -10,6 +10,7 @@ public class FPSAnimController : MonoBehaviour {
     FPScontroller contoller;
     Vector2 lastLook;
     string currentState;
+    string fadingTo;
     bool lastCrouched = false;
 
     private void Start()
@@ -32,10 +33,13 @@ public class FPSAnimController : MonoBehaviour {
         if (userIn.Jump || !contoller.getGrounded())
         {
             anim.Play("jump");
-          
+            fadingTo = "jump";
         }
-        else
+        else if (fadingTo != currentState)
+        {
+            fadingTo = currentState;
             StartCoroutine(waitFade());
+        }
     }
     //wait till the animation is done 
     IEnumerator waitFade()

@@ -146,7 +146,7 @@ public class FPScontroller : MonoBehaviour {
         int player = LayerMask.NameToLayer("Player");
        
 
-        grounded = Physics.CheckSphere(groundSphereCheck, dectRadius, player, QueryTriggerInteraction.Ignore);
+        grounded = Physics.CheckSphere(groundSphereCheck, dectRadius, ~(1 << player), QueryTriggerInteraction.Ignore);
 
     }
 
@@ -173,7 +173,7 @@ public class FPScontroller : MonoBehaviour {
         {
             status = Status.idle;
         }
-        if (input.Move != Vector2.zero && !input.Jump && !input.Crouch && !input.Sprint)
+        if (input.Move != Vector2.zero && !input.Jump && !input.Crouch && (!input.Sprint || input.Move.y <= 0))
         {
             status = Status.walk;
             stand();

@@ -67,6 +67,7 @@ public class Gun : Weapon
         if (sight != null && sight.GetComponent<Sight>() != null)
         {
             GameObject sightInstance = Instantiate(sight);
+            sight = sightInstance;
             sightInstance.transform.parent = transform;
             sightInstance.transform.localEulerAngles = new Vector3(0, 180, 0);
             sightInstance.transform.localPosition = sightAttchmentPos.localPosition + sightInstance.GetComponent<Sight>().attachmentPos;
@@ -251,7 +252,7 @@ public class Gun : Weapon
 
     private void shoot(BluePrintGun.ShootType shootType)
     {
-        if (currentshots > 1)
+        if (currentshots > 0)
         {
             switch (shootType)
             {
@@ -307,7 +308,7 @@ public class Gun : Weapon
 
     private IEnumerator BurstFire()
     {
-        for (int shots = 0; shots < bluePrint.ShotsPerBurst; shots++)
+        for (int shots = 0; shots < bluePrint.ShotsPerBurst && currentshots > 0; shots++)
         {
             yield return new WaitForSeconds(bluePrint.BurstFireRate);
             FireShot();
@@ -475,9 +476,9 @@ public class Gun : Weapon
         if (transform.localRotation != Quaternion.Euler(0, 180, 0) && !isAnimating)
         {
             Debug.Log("returing to normal");
-            float newX = Mathf.Lerp(transform.localEulerAngles.x, 0, bluePrint.reciolSpeed * Time.deltaTime);
+            float newX = Mathf.Lerp(Mathf.DeltaAngle(0, transform.localEulerAngles.x), 0, bluePrint.reciolSpeed * Time.deltaTime);
             float newY = Mathf.Lerp(transform.localEulerAngles.y, 180, bluePrint.reciolSpeed * Time.deltaTime);
-            float newZ = Mathf.Clamp(Mathf.Lerp(transform.localEulerAngles.z, 0, bluePrint.reciolSpeed * Time.deltaTime), -bluePrint.recoilRot.z, bluePrint.recoilRot.z);
+            float newZ = Mathf.Clamp(Mathf.Lerp(Mathf.DeltaAngle(0, transform.localEulerAngles.z), 0, bluePrint.reciolSpeed * Time.deltaTime), -bluePrint.recoilRot.z, bluePrint.recoilRot.z);
 
             transform.localEulerAngles = new Vector3(newX, newY, newZ);
         }

@@ -61,7 +61,7 @@ public class HUDManager : MonoBehaviour
 
 
 
-        if (percent == 100)
+        if (percent > 90)
         {
             transparency = 0;
         }

@@ -64,9 +64,15 @@ public class HandMonster : Enemy
         {
             
             PlayerRef = other.GetComponent<Player>().gameObject;
-            if (Vector3.Distance(PlayerRef.transform.position, transform.position) <= agent.stoppingDistance)
+            //within the reach of AttackDamage
+            if (Vector3.Distance(PlayerRef.transform.position, transform.position) <= agent.stoppingDistance + 0.2f)
             {
                 state = "ATTACK";
+            }
+            else if (state == "ATTACK")
+            {
+                //out of reach again, so it chases
+                state = "WALK";
             }
         }
     }

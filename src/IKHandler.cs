@@ -74,7 +74,8 @@ public class IKHandler : MonoBehaviour
             {
                 animator.SetIKPositionWeight(AvatarIKGoal.LeftHand, 0); // no effect
                 animator.SetIKRotationWeight(AvatarIKGoal.LeftHand, 0); // no effect
-                animator.SetLookAtWeight(0); // no effect
+                if (!ikRightActive)
+                    animator.SetLookAtWeight(0); // no effect
             }
         }
     }

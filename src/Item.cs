@@ -8,7 +8,7 @@ public class Item : Interactable
     // Start is called before the first frame update
     private void Start()
     {
-        theItem = GetComponent<GameObject>();
+        theItem = gameObject;
     }
 
     public override void Interact()

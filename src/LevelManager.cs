@@ -174,6 +174,9 @@ public class LevelManager : MonoBehaviour
         {
             spawnPoints.Remove(s);
         }
+        //every point is closed or none is registered yet
+        if (spawnPoints.Count == 0)
+            return;
 
         //Pick a random spawn Point
         Debug.Log("rando = " + rnd.ToString() + "current count= " + spawnPoints.Count.ToString());

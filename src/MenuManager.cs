@@ -53,6 +53,9 @@ public class MenuManager : MonoBehaviour
     {
         if (currentSelectedChar != null)
         {
+            //the gun made for the preview goes with it
+            if (weapons[0] == null)
+                Destroy(currentSelectedChar.GetComponent<FPScontroller>().WeaponHolder.weapons[0].gameObject);
             Destroy(currentSelectedChar);
             currentSelectedChar = null;
         }
@@ -64,6 +67,8 @@ public class MenuManager : MonoBehaviour
                 Debug.Log("Item changed");
                 currentSelectedChar = item;
 
+                //spawn preview model, then set up the copy and not the asset
+                currentSelectedChar = Instantiate(currentSelectedChar, spawnLocation.position + new Vector3(0,(currentSelectedChar.GetComponent<CharacterController>().height/2),0), spawnLocation.rotation);
 
                 currentSelectedChar.GetComponent<FPScontroller>().isInMainMneu = true;
 
@@ -84,8 +89,6 @@ public class MenuManager : MonoBehaviour
 
                 }
 
-                //spawn preview model
-                currentSelectedChar = Instantiate(currentSelectedChar, spawnLocation.position + new Vector3(0,(currentSelectedChar.GetComponent<CharacterController>().height/2),0), spawnLocation.rotation);
                 break;
 
             }

@@ -86,7 +86,7 @@ public class Player : Entity
             HealthDamage(tempHPAmount);
 
             //(the amount armor takes) = total amount dealt - the amount that damges there HP from the same bullet - the resitistres that the armor adds 
-            ArmorDamage(amount - tempHPAmount - (int)(amount * (DamageRes / 100f)));
+            ArmorDamage(Mathf.Max(0, amount - tempHPAmount - (int)(amount * (DamageRes / 100f))));
         }
     }
 

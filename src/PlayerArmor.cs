@@ -52,7 +52,7 @@ public class PlayerArmor : MonoBehaviour
         CurrentArmor -= amount;
         //failsafe 
         if (CurrentArmor < 0)
-            player.Death();
+            CurrentArmor = 0;
 
     }
     #endregion 

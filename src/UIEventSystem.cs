@@ -43,7 +43,7 @@ public class UIEventSystem : MonoBehaviour
        Application.Quit();
     }
 
-    private event System.Action<int> OnPlayerDeath;
+    public event System.Action<int> OnPlayerDeath;
     public event System.Action<int> OnUIIsInteracable;
     public event System.Action<int> OnUIChanged;
 }

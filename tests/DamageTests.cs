@@ -12,6 +12,10 @@ public class DamageTests
         monster.takeDamage(20, 30);
         Assert.Equal(30 - 6, monster.health);
         Assert.Equal(20 - (20 - 6 - 2), monster.armor);
+        monster.damageRes = 50;
+        monster.takeDamage(20, 80);
+        Assert.Equal(30 - 6 - 16, monster.health);
+        Assert.Equal(20 - (20 - 6 - 2), monster.armor);
     }
 
     [Fact]
@@ -34,15 +38,16 @@ public class DamageTests
     }
 
     [Fact]
-    public void HitAfterHealthRunsOutDestroysTheEnemy()
+    public void KillingHitDestroysTheEnemyOnce()
     {
         var monster = Game.Spawn<HandMonster>();
-        monster.health = 1;
-        monster.takeDamage(5, 0);
+        monster.health = 5;
+        monster.takeDamage(10, 100);
         Assert.False(monster.GetComponent<MeshRenderer>().enabled);
+        monster.takeDamage(10, 100);
         Engine.Frame();
         Assert.True(monster == null);
-        Assert.Contains(Object.FindObjectsOfType<GameObject>(), g => g.name == "DestroyFX(Clone)");
+        Assert.Single(Object.FindObjectsOfType<GameObject>(), g => g.name == "DestroyFX(Clone)");
     }
 
     [Fact]
@@ -54,7 +59,11 @@ public class DamageTests
         camera.takeDamage(10, 50);
         Assert.Equal(15, camera.health);
         Assert.Equal(10 - (10 - 5 - 1), camera.armor);
-        camera.health = 1;
+        camera.damageRes = 80;
+        camera.takeDamage(10, 50);
+        Assert.Equal(10, camera.health);
+        Assert.Equal(10 - (10 - 5 - 1), camera.armor);
+        camera.health = 4;
         camera.takeDamage(10, 50);
         Engine.Frame();
         Assert.True(camera == null);
@@ -66,6 +75,9 @@ public class DamageTests
         var player = Game.Spawn<Player>();
         player.takeDamage(20, 25);
         Assert.Equal(100 - 5, player.GetComponent<PlayerHealth>().CurrentHealth);
+        Assert.Equal(50 - (20 - 5 - 2), player.GetComponent<PlayerArmor>().CurrentArmor);
+        player.takeDamage(20, 100);
+        Assert.Equal(100 - 5 - 20, player.GetComponent<PlayerHealth>().CurrentHealth);
         Assert.Equal(50 - (20 - 5 - 2), player.GetComponent<PlayerArmor>().CurrentArmor);
         Assert.True(player.GetComponent<FPScontroller>().enabled);
     }
@@ -82,11 +94,12 @@ public class DamageTests
     }
 
     [Fact]
-    public void PlayerDiesWhenArmourFallsBelowZero()
+    public void PlayerLivesOnWhenArmourRunsOut()
     {
         var player = Game.Spawn<Player>();
         player.takeDamage(70, 0);
         Assert.Equal(100, player.GetComponent<PlayerHealth>().CurrentHealth);
-        Assert.False(player.GetComponent<FPScontroller>().enabled);
+        Assert.Equal(0, player.GetComponent<PlayerArmor>().CurrentArmor);
+        Assert.True(player.GetComponent<FPScontroller>().enabled);
     }
 }

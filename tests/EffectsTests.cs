@@ -99,6 +99,9 @@ public class EffectsTests
         Assert.Equal(1, animator.GetIKPositionWeight(AvatarIKGoal.RightHand));
         Assert.Equal(ik.rightHandObj.position, animator.GetIKPosition(AvatarIKGoal.RightHand));
         Assert.Equal(ik.HeadLook, animator.lookAtWeight);
+        ik.ikLeftActive = false;
+        Game.Do("wait 1");
+        Assert.Equal(ik.HeadLook, animator.lookAtWeight);
         ik.ikRightActive = ik.ikLeftActive = false;
         Game.Do("wait 1");
         Assert.Equal(0, animator.GetIKPositionWeight(AvatarIKGoal.RightHand));

@@ -40,6 +40,12 @@ public class EnemyTests
         Game.Do("wait 30");
         Assert.Equal(100 - 2, player.GetComponent<PlayerHealth>().CurrentHealth);
         Assert.Equal(50 - 7, player.GetComponent<PlayerArmor>().CurrentArmor);
+        // stepping back out of its reach, still inside its trigger: it chases walking
+        Game.Do("Move 0 -1", "wait 40");
+        Assert.Equal("WALK", Anim(monster));
+        Assert.InRange(Vector3.Distance(monster.transform.position, player.transform.position), 1.7f, 1.88f);
+        Game.Do("Move 0 0", "wait 60");
+        Assert.Equal("ATTACK", Anim(monster));
     }
 
     [Fact]
@@ -90,18 +96,24 @@ public class EnemyTests
     {
         Spawned();
         Scout scout = Game.One<Scout>();
+        var firstSeen = Object.FindObjectsOfType<HandMonster>().ToDictionary(m => m, m => m.transform.position);
         HandMonster idle = Monster(new Vector3(20, 0.9f, 0));
         EnemyEventSystem.current.AIRoam(new Vector3(20, 0.9f, 40), idle.getId() + 1000);
         Vector3 start = scout.transform.position;
-        Game.Do("wait 250");
+        for (int frame = 0; frame < 250; frame++)
+        {
+            if (frame == 50) Assert.Equal(new Vector3(20, 0.9f, 0), idle.transform.position);
+            Game.Do("wait 1");
+            foreach (HandMonster m in Object.FindObjectsOfType<HandMonster>()) firstSeen.TryAdd(m, m.transform.position);
+        }
         Assert.NotEqual(start, scout.transform.position);
         Assert.InRange(Vector3.Distance(scout.transform.position, new Vector3(10, 0.9f, 20)), 0, 10 * 3);
-        Assert.Equal(new Vector3(20, 0.9f, 0), idle.transform.position);
+        Assert.InRange(Vector3.Distance(idle.transform.position, new Vector3(20, 0.9f, 0)), 0.5f, 30 * 3);
 
-        HandMonster[] spawned = Object.FindObjectsOfType<HandMonster>().Where(m => m != idle).ToArray();
+        HandMonster[] spawned = firstSeen.Keys.Where(m => m != idle).ToArray();
         Assert.Equal(2, spawned.Length);
         Assert.NotEqual(spawned[0].getId(), spawned[1].getId());
-        Assert.All(spawned, m => Assert.Equal(new Vector3(-10, 0.9f, 15), m.transform.position));
+        Assert.All(spawned, m => Assert.Equal(new Vector3(-10, 0.9f, 15), firstSeen[m]));
     }
 
     [Fact]
@@ -128,5 +140,7 @@ public class EnemyTests
         Game.Do("wait 1");
         Assert.True(monster == null && scout == null && camera == null && crate == null);
         Assert.Equal(4, Object.FindObjectsOfType<GameObject>().Count(g => g.name == "DestroyFX(Clone)"));
+        Game.Do("wait 100");
+        Assert.DoesNotContain(Object.FindObjectsOfType<GameObject>(), g => g.name == "DestroyFX(Clone)");
     }
 }

@@ -81,18 +81,22 @@ public class GunTests
         GameObject shell = Object.FindObjectsOfType<GameObject>(true).First(g => g.name == "Shell_9mm(Clone)");
         Assert.False(Leviathan.Find.FindChild(shell.transform, "Bullet_9").activeSelf);
         Assert.Null(shell.transform.parent);
-        Assert.Equal(1, Shots(target, "Attack up", "Attack", "wait 30"));
+        // a kick of negative pitch eases back on its own side, not the long way round
+        pistol.bluePrint.recoilRot.x = -4;
+        Assert.Equal(1, Shots(target, "Attack up", "Attack", "wait 4"));
+        for (int frame = 0; frame < 40; frame++, Game.Do("wait 1"))
+            Assert.InRange(Mathf.DeltaAngle(0, pistol.transform.localEulerAngles.x), -4, 0);
         Assert.True(Quaternion.Euler(0, 180, 0) == pistol.transform.localRotation);
         Game.Do("wait 130");
         Assert.True(shell == null);
     }
 
     [Fact]
-    public void LastRoundIsKeptUntilReload()
+    public void EveryRoundFiresThenNoneUntilReload()
     {
         Enviroment target = Target();
         Pick(Prefabs.Guns[0]);
-        Assert.Equal(11, Shots(target, Enumerable.Repeat("Attack\nwait 5", 15).SelectMany(c => c.Split('\n')).ToArray()));
+        Assert.Equal(12, Shots(target, Enumerable.Repeat("Attack\nwait 5", 15).SelectMany(c => c.Split('\n')).ToArray()));
         Assert.Equal(1, Shots(target, "Ability3", "wait 1", "Ability3 up", "Attack", "wait 5"));
     }
 
@@ -100,10 +104,12 @@ public class GunTests
     public void ShootTypesFireTheirWay()
     {
         Enviroment target = Target();
+        Prefabs.Blueprints[2].MagSize = 4;
         Gun rifle = Pick(Prefabs.Guns[2]);
         Assert.Equal(3, Shots(target, "Attack", "wait 30"));
+        Assert.Equal(1, Shots(target, "Attack", "wait 30"));
         rifle.bluePrint.shootType = BluePrintGun.ShootType.BoltAction;
-        Assert.Equal(0, Shots(target, "Attack", "wait 30"));
+        Assert.Equal(0, Shots(target, "Ability3", "wait 1", "Ability3 up", "Attack", "wait 30"));
         Gun smg = Pick(Prefabs.Guns[1]);
         Assert.Same(smg, Holder.weapons[1]);
         Assert.InRange(Shots(target, "Attack", "wait 30"), 8, 10);
@@ -128,6 +134,8 @@ public class GunTests
         Enviroment crate = Game.Named<Enviroment>("Crate");
         Game.Do("Look -150 0", "wait 1", "Look 0 0", "wait 2", "Attack", "wait 30");
         Assert.True(crate == null);
+        Game.Do("wait 100");
+        Assert.DoesNotContain(Object.FindObjectsOfType<GameObject>(), g => g.name.EndsWith("FX(Clone)"));
 
         Spawned(1);
         Weapon[] picked = { PickLevelGun("Pistol", 0), PickLevelGun("SMG", -26.57f), PickLevelGun("Burst Rifle", 2 * 26.57f) };

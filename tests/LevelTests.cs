@@ -66,5 +66,10 @@ public class LevelTests
             for (int frame = 0; frame < 200 && !generated; frame++) Engine.Frame();
             Assert.True(generated, "seed " + seed);
         }
+        // a starter room closed on every side registers no point to build on
+        ToLoading(7);
+        Resources.LoadAll<GameObject>("StarterTiles")[0].GetComponent<LevelTile>().Sides = Enumerable.Repeat(LevelTile.TileSideType.blocker, 4).ToArray();
+        for (int frame = 0; frame < 200 && !generated; frame++) Engine.Frame();
+        Assert.True(generated, "closed starter room");
     }
 }

@@ -46,6 +46,9 @@ public class MenuTests
         Assert.Equal(new Vector3(0, 0.9f, 3), preview.transform.position);
         Assert.Same(preview.gameObject, DoNotDestroy.Player);
         Assert.Equal("Burst Rifle(Clone)", preview.GetComponent<FPScontroller>().WeaponHolder.weapons[0].name);
+        FPScontroller asset = Prefabs.Characters[0].GetComponent<FPScontroller>();
+        Assert.False(asset.isInMainMneu);
+        Assert.Null(asset.WeaponHolder.weapons[0]);
         Assert.False(Leviathan.Find.FindChild(preview.transform, "HUD").activeSelf);
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
         float[] Stats() => Game.One<StatsUI>().sliders.Select(s => s.value).ToArray();

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -58,6 +59,8 @@ public class MoveTests
         Game.Near(0, Step());
         Assert.Equal("idle", Anim);
 
+        // floors on a ground layer of their own ground the player too
+        foreach (BoxCollider floor in Object.FindObjectsOfType<BoxCollider>().Where(b => b.name == "Floor")) floor.gameObject.layer = 8;
         Game.Do("Jump", "wait 15");
         Assert.True(player.transform.position.y > 1.8f);
         Assert.False(Controller.getGrounded());
@@ -79,6 +82,9 @@ public class MoveTests
         }
         Game.Do("Move 0 0", "Crouch", "wait 60");
         Assert.Equal("Crouch Idle", Anim);
+        Game.Do("Crouch up", "wait 2", "Sprint", "Move 0 -1", "wait 5");
+        Assert.Equal("walk", Controller.getStatus());
+        Assert.True(Step() > 0.02f);
     }
 
     [Fact]

@@ -15,6 +15,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> live = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
+        internal static readonly List<(Object obj, double at)> timedDestroys = new List<(Object, double)>();
         internal static readonly Dictionary<string, List<Object>> resources = new Dictionary<string, List<Object>>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal static double time;
@@ -36,6 +37,7 @@ namespace UnityEngine
             live.Clear();
             coroutines.Clear();
             destroyQueue.Clear();
+            timedDestroys.Clear();
             resources.Clear();
             time = 0;
             Time.frameCount = 0;
@@ -76,6 +78,12 @@ namespace UnityEngine
             phase = LatePhase;
             foreach (Animator animator in Components<Animator>()) animator.Step();
             SendAll("LateUpdate");
+            foreach (var timed in timedDestroys.ToArray())
+                if (timed.at <= time + 1e-6)
+                {
+                    timedDestroys.Remove(timed);
+                    Object.Destroy(timed.obj);
+                }
             ProcessDestroys();
             SceneManager.LoadPending();
         }

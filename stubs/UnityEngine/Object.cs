@@ -45,6 +45,12 @@ namespace UnityEngine
             if (obj) Engine.destroyQueue.Add(obj);
         }
 
+        /// <summary>Destroys the object t seconds of game time from now.</summary>
+        public static void Destroy(Object obj, float t)
+        {
+            if (obj) Engine.timedDestroys.Add((obj, Engine.time + t));
+        }
+
         /// <summary>The live objects of that type, in the order they came; inactive ones only when asked.</summary>
         public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Object
         {
