@@ -188,6 +188,7 @@ public class Gun : Weapon
     {
         isHeld = false;
         GetComponent<Rigidbody>().mass = mass;
+        animController = GetComponent<Animator>();
     }
 
     // Start is called before the first frame update

@@ -10,7 +10,7 @@ public class RenderTextureAutoResolution : MonoBehaviour
 
     private void FixedUpdate()
     {
-        if ((autoResolution) && (Screen.height != texture.height || Screen.width != texture.width))
+        if ((autoResolution) && texture != null && (Screen.height != texture.height || Screen.width != texture.width))
             ChangeRes();
     }
 
