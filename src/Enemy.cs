@@ -180,11 +180,6 @@ public class Enemy : Entity
             Destroy(FX, 2f);
         }
     }
-    IEnumerator timer(GameObject obj)
-    {
-        yield return new WaitForSeconds(2f);
-        Destroy(obj);
-    }
 
     
 

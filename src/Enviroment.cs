@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 
 public class Enviroment : Entity
@@ -25,12 +24,6 @@ public class Enviroment : Entity
         {
             Destroy(FX, 2f);
         }
-    }
-
-    IEnumerator timer(GameObject obj)
-    {
-        yield return new WaitForSeconds(2f);
-        Destroy(obj);
     }
 
     public override void takeDamage(int amount, int armourPenPercent)
