@@ -28,12 +28,12 @@ public class EnterAct : PlayerInput
         if (Physics.Raycast(UIray, out hit, 1000))
         {
 
-            Interactable raduis = hit.collider.GetComponent<Interactable>(); //raidus
-            if (raduis != null)
+            Interactable interactable = hit.collider.GetComponent<Interactable>();
+            if (interactable != null)
             {
-                IInteratable UIText = raduis.GetComponent<IInteratable>();
+                IInteratable UIText = interactable.GetComponent<IInteratable>();
 
-                if (Vector3.Distance(this.transform.position, hit.transform.position) <= raduis.raduis)
+                if (Vector3.Distance(this.transform.position, hit.transform.position) <= interactable.raduis)
                 {
                     EnteractText.text = UIText.UIOverlay();
                 }
@@ -65,11 +65,11 @@ public class EnterAct : PlayerInput
         if (Physics.Raycast(ray, out hit, 1000))
         {
 
-            IInteratable aux = hit.collider.GetComponent<IInteratable>();
-            if (aux != null)
+            IInteratable interactable = hit.collider.GetComponent<IInteratable>();
+            if (interactable != null)
             {
                 Debug.Log("attempt setFocus");
-                aux.Interacts(this.GetComponent<Player>());
+                interactable.Interacts(this.GetComponent<Player>());
             }
         }
     }

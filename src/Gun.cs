@@ -382,12 +382,12 @@ public class Gun : Weapon
         Find.FindChild(shellInstantiate.transform, "Bullet_" + caliber[1].Substring(0, 1)).SetActive(false);
         shellInstantiate.GetComponent<Rigidbody>().AddForce(((-gameObject.transform.right) * 600f) + new Vector3(0, Random.Range(0, 30), 0));
         shellInstantiate.transform.parent = null;
-        Transform[] shellchildeereren = shellInstantiate.GetComponentsInChildren<Transform>();
-        foreach (Transform t in shellchildeereren)
+        Transform[] shellChildren = shellInstantiate.GetComponentsInChildren<Transform>();
+        foreach (Transform t in shellChildren)
         {
             t.gameObject.layer = 9;//gun layer
         }
-        StartCoroutine(bullettimer(shellchildeereren, shellInstantiate));
+        StartCoroutine(bullettimer(shellChildren, shellInstantiate));
     }
 
     private IEnumerator bullettimer(Transform[] children, GameObject obj)

@@ -98,9 +98,9 @@ public class HandMonster : Enemy
     {
         if(PlayerRef != null && Vector3.Distance(PlayerRef.transform.position, transform.position) <= agent.stoppingDistance + 0.2f)
         {
-            var sadboy = PlayerRef.GetComponent<Player>();
-            sadboy.DamageFX(moveToPos, Vector3.zero);
-            sadboy.takeDamage(damage, ArmorPen);
+            var player = PlayerRef.GetComponent<Player>();
+            player.DamageFX(moveToPos, Vector3.zero);
+            player.takeDamage(damage, ArmorPen);
         }
         
     }

@@ -241,8 +241,8 @@ public class LevelManager : MonoBehaviour
                     //iterate through directions
                     foreach (GameObject t in Tiles)
                     {
-                        if (t.GetComponent<LevelTile>().Sides[geti2(i)] == currentPoints[0].type &&
-                             t.GetComponent<LevelTile>().Sides[geti2(j)] == currentPoints[1].type)
+                        if (t.GetComponent<LevelTile>().Sides[oppositeSide(i)] == currentPoints[0].type &&
+                             t.GetComponent<LevelTile>().Sides[oppositeSide(j)] == currentPoints[1].type)
                         {
                             tempTiles.Add(t);
                         }
@@ -252,28 +252,28 @@ public class LevelManager : MonoBehaviour
         }
     }
 
-    private int geti2(int i)
+    private int oppositeSide(int i)
     {
-        int i2 = 0;
+        int opposite = 0;
         switch (i)
         {
             case 0:
-                i2 = 2;
+                opposite = 2;
                 break;
 
             case 1:
-                i2 = 3;
+                opposite = 3;
                 break;
 
             case 2:
-                i2 = 0;
+                opposite = 0;
                 break;
 
             case 3:
-                i2 = 1;
+                opposite = 1;
                 break;
         }
-        return i2;
+        return opposite;
     }
 
     //keeps going until it finds a matching tile
@@ -289,7 +289,7 @@ public class LevelManager : MonoBehaviour
                     //1 = 3
                     //2 = 0
                     //3 = 1
-                    if (t.GetComponent<LevelTile>().Sides[geti2(i)] == currentPoints[0].type)
+                    if (t.GetComponent<LevelTile>().Sides[oppositeSide(i)] == currentPoints[0].type)
                     {
                         tempTiles.Add(t);
                     }

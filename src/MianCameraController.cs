@@ -3,17 +3,17 @@ using UnityEngine;
 public class MianCameraController : MonoBehaviour
 {
     public Transform target;
-    Transform wnpCam;
+    Transform wpnCam;
     // Start is called before the first frame update
     void Start()
     {
-        wnpCam = this.transform;
+        wpnCam = this.transform;
         
     }
 
     // Update is called once per frame
     void Update()
     {
-        wnpCam.position = target.position;
+        wpnCam.position = target.position;
     }
 }
