@@ -82,7 +82,7 @@ public class Player : Entity
 
         if (isDestoryable)
         {
-            int tempHPAmount = (int)((float)amount * (armourPenPercent / 100f));
+            int tempHPAmount = (int)(amount * (armourPenPercent / 100f));
             HealthDamage(tempHPAmount);
 
             //(the amount armor takes) = total amount dealt - the amount that damges there HP from the same bullet - the resitistres that the armor adds 
@@ -96,10 +96,7 @@ public class Player : Entity
     public void Death()
     {
 
-            FPScontroller temp = GetComponent<FPScontroller>();
-
             input.enabled = false;
-            temp.enabled = false;
             Controller.enabled = false;
             GetComponentInChildren<RagDoll>().isRagDollState = true;
 

@@ -8,11 +8,11 @@ public class PlayerSpawnPos : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        LevelManager.current.OnlevelWasGenerated += new System.Action(spawnPlayer);
+        LevelManager.current.OnlevelWasGenerated += spawnPlayer;
     }
     private void OnDestroy() 
     {
-        LevelManager.current.OnlevelWasGenerated -= new System.Action(spawnPlayer);
+        LevelManager.current.OnlevelWasGenerated -= spawnPlayer;
     }
 
     void spawnPlayer()

@@ -18,7 +18,7 @@ public class Spawner : MonoBehaviour
         for(int i = 0; i < interations; i++)
         {
             yield return new WaitForSeconds(seconds);
-            GameObject instance = Instantiate(listOfentities, gameObject.transform.position, transform.rotation);
+            Instantiate(listOfentities, gameObject.transform.position, transform.rotation);
         }
     }
 

@@ -13,11 +13,11 @@ public class StatsUI : MonoBehaviour
         
         menuManager = MenuManager.menu;
         player = menuManager.currentSelectedChar.GetComponent<Player>();
-        menuManager.OnCharacterChanged += new System.Action(OncharacterChanged);
+        menuManager.OnCharacterChanged += OncharacterChanged;
     }
     private void OnDestroy() 
     {
-        menuManager.OnCharacterChanged -= new System.Action(OncharacterChanged);
+        menuManager.OnCharacterChanged -= OncharacterChanged;
     }
 
     void OncharacterChanged()

@@ -19,7 +19,7 @@ public class UIEntity : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        UIEventSystem.current.OnUIChanged += new System.Action<int>(OnUIIsChanged);
+        UIEventSystem.current.OnUIChanged += OnUIIsChanged;
     }
 
     /// <summary>
@@ -43,6 +43,6 @@ public class UIEntity : MonoBehaviour
     }
     private void OnDestroy()
     {
-        UIEventSystem.current.OnUIChanged -= new System.Action<int>(OnUIIsChanged);
+        UIEventSystem.current.OnUIChanged -= OnUIIsChanged;
     }
 }

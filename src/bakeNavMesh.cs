@@ -9,7 +9,7 @@ public class bakeNavMesh : MonoBehaviour
     {
         // Surfaces are gathered once here, so ones added later are not baked.
         navmesh = GetComponents<NavMeshSurface>();
-        LevelManager.current.OnlevelWasGenerated += new System.Action(bakeNavmesh);
+        LevelManager.current.OnlevelWasGenerated += bakeNavmesh;
     }
 
     void bakeNavmesh()
@@ -22,6 +22,6 @@ public class bakeNavMesh : MonoBehaviour
     }
     private void OnDestroy() 
     {
-        LevelManager.current.OnlevelWasGenerated -= new System.Action(bakeNavmesh);
+        LevelManager.current.OnlevelWasGenerated -= bakeNavmesh;
     }
 }
